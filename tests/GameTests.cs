@@ -8,10 +8,10 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The sixteen jobs of the design, and the rules they rest on, through the player's own scenes.
-public class JobTests
+// What the game does, and the rules it rests on, played through the player's own scenes.
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.DeleteAll();
         Player.Start();
