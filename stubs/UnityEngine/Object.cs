@@ -105,29 +105,29 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        Vector3 world;
-        Transform up;
+        Vector3 worldPosition;
+        Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
         public Vector3 position
         {
-            get => world;
+            get => worldPosition;
             set
             {
-                foreach (var c in children) c.position += value - world;
-                world = value;
+                foreach (var c in children) c.position += value - worldPosition;
+                worldPosition = value;
             }
         }
 
         public Transform parent
         {
-            get => up;
+            get => parentTransform;
             set
             {
-                up?.children.Remove(this);
-                up = value;
+                parentTransform?.children.Remove(this);
+                parentTransform = value;
                 value?.children.Add(this);
             }
         }
@@ -146,7 +146,7 @@ namespace UnityEngine
         internal override Component Copy(GameObject owner)
         {
             var t = (Transform)base.Copy(owner);
-            t.up = null;
+            t.parentTransform = null;
             t.children = new List<Transform>();
             return t;
         }
